@@ -165,6 +165,7 @@ namespace DATPlussz
             Fekvések.Add("Külterület", 2);
             Fekvések.Add("Zártkert", 3);
             
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             try
             {
                 // The file is decoded as ISO-8859-2 so that Hungarian accented letters in names
