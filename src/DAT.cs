@@ -37,10 +37,10 @@ namespace DATPlussz
         // Ha megépült az adatszerkezet, akkor interakció engedélyezve
         public delegate void BetöltésFigyelőDelegált(object sender, byte eventcode);
         /// <summary>
-        /// The backing field of the event has no [NonSerialized] mark, so BinaryFormatter also
-        /// tries to write the subscribed delegates. Serialization succeeds only when there are no
-        /// subscribers or their targets are serializable.
+        /// The backing field of the event is marked [NonSerialized], so BinaryFormatter leaves the
+        /// subscribed delegates out and a deserialized DAT has no subscribers.
         /// </summary>
+        [NonSerialized]
         BetöltésFigyelőDelegált betöltésFigyelők;
         public event BetöltésFigyelőDelegált BetöltésFigyelőEsemény
         {

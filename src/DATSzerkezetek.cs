@@ -1,3 +1,5 @@
+using System;
+
 namespace DATPlussz
 {
     //DAT rendszerben létező struktúrák
@@ -5,6 +7,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT pont struktúra
     /// </summary>
+    [Serializable]
     public struct T_PONT
     {
         public int pont_id;
@@ -19,6 +22,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT megszűnési dátumok struktúra
     /// </summary>
+    [Serializable]
     public struct T_MEGSZ_DATUMG
     {
         public string tabla_nev;
@@ -30,6 +34,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT címrekord struktúra
     /// </summary>
+    [Serializable]
     public struct T_CIMREK
     {
         public string Fájlnév;
@@ -46,6 +51,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT felirat struktúra
     /// </summary>
+    [Serializable]
     public struct T_FELIRAT
     {
         public int felirat_id;
@@ -64,6 +70,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT felület struktúra
     /// </summary>
+    [Serializable]
     public struct T_FELULET
     {
         public int felulet_id;
@@ -76,6 +83,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT határ struktúra
     /// </summary>
+    [Serializable]
     public struct T_HATAR
     {
         public int hatar_id;
@@ -87,6 +95,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT határ vonal struktúra
     /// </summary>
+    [Serializable]
     public struct T_HATARVONAL
     {
         public int hatarvonal_id;
@@ -102,6 +111,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT AA attribútum struktúra
     /// </summary>
+    [Serializable]
     public struct T_OBJ_ATTRAA
     {
         public int alappont_id;
@@ -132,6 +142,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT AB attribútum struktúra
     /// </summary>
+    [Serializable]
     public struct T_OBJ_ATTRAB
     {
         public int malapp_id;
@@ -158,6 +169,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT AC attribútum struktúra
     /// </summary>
+    [Serializable]
     public struct T_OBJ_ATTRAC
     {
         public int rpont_id;
@@ -178,6 +190,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT BA attribútum struktúra
     /// </summary>
+    [Serializable]
     public struct T_OBJ_ATTRBA
     {
         public int kozig_idba;
@@ -203,6 +216,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT BB attribútum struktúra
     /// </summary>
+    [Serializable]
     public struct T_OBJ_ATTRBB
     {
         public int kozigal_id;
@@ -228,6 +242,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT BC attribútum struktúra
     /// </summary>
+    [Serializable]
     public struct T_OBJ_ATTRBC
     {
         public int parcel_id;
@@ -264,6 +279,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT BD attribútum struktúra
     /// </summary>
+    [Serializable]
     public struct T_OBJ_ATTRBD
     {
         public int parcel_id;
@@ -300,6 +316,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT BE attribútum struktúra
     /// </summary>
+    [Serializable]
     public struct T_OBJ_ATTRBE
     {
         public int alr_muv_id;
@@ -327,6 +344,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT BF attribútum struktúra
     /// </summary>
+    [Serializable]
     public struct T_OBJ_ATTRBF
     {
         public int moszt_id;
@@ -350,6 +368,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT BG attribútum struktúra
     /// </summary>
+    [Serializable]
     public struct T_OBJ_ATTRBG
     {
         public int eoi_id;
@@ -388,6 +407,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT BH attribútum struktúra
     /// </summary>
+    [Serializable]
     public struct T_OBJ_ATTRBH
     {
         public int szolg_id;
@@ -410,6 +430,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT BI attribútum struktúra
     /// </summary>
+    [Serializable]
     public struct T_OBJ_ATTRBI
     {
         public int mintater_id;
@@ -438,6 +459,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT CA attribútum struktúra
     /// </summary>
+    [Serializable]
     public struct T_OBJ_ATTRCA
     {
         public int ep_id;
@@ -464,6 +486,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT CB attribútum struktúra
     /// </summary>
+    [Serializable]
     public struct T_OBJ_ATTRCB
     {
         public int eptart_id;
@@ -483,6 +506,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT CC attribútum struktúra
     /// </summary>
+    [Serializable]
     public struct T_OBJ_ATTRCC
     {
         public int kerit_id;
@@ -505,6 +529,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT CD attribútum struktúra
     /// </summary>
+    [Serializable]
     public struct T_OBJ_ATTRCD
     {
         public int terept_id;
@@ -532,6 +557,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT CE attribútum struktúra
     /// </summary>
+    [Serializable]
     public struct T_OBJ_ATTRCE
     {
         public int szobor_id;
@@ -556,6 +582,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT összekötő ív struktúra
     /// </summary>
+    [Serializable]
     public struct T_OSSZEKOT_IV
     {
         public int osszekot_id;
@@ -567,6 +594,7 @@ namespace DATPlussz
     /// <summary>
     /// DAT összekötő vonalak struktúra
     /// </summary>
+    [Serializable]
     public struct T_VONAL
     {
         public int vonal_id;

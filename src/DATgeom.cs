@@ -4,6 +4,7 @@ using System;
 
 namespace DATPlussz
 {
+    [Serializable]
     public class DATgeom:DAT
     {
         /// <summary>

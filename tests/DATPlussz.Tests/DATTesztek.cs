@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using Xunit;
 
 // A tesztek a Console kimenetét cserélik, ezért egymás után futnak.
@@ -120,6 +121,35 @@ namespace DATPlussz.Tests
             Assert.Equal(6, g.t_pont.Count);
             Assert.Contains(" 97% ", kimenet);
             Assert.Matches(@"DATGeom példányok száma: [1-9]\d*", kimenet);
+        }
+
+        [Fact]
+        public void BinarySerialize_figyelővel_betöltve_és_DATgeom_visszaolvasható()
+        {
+            DAT d = Betölt(Minta, out _);
+            DATgeom g = null;
+            Futtat(() => g = new DATgeom(Minta));
+
+            foreach (DAT eredeti in new[] { d, g })
+            {
+                string fájl = Path.GetTempFileName();
+                eredeti.BinarySerialize(fájl);
+                DAT másolat;
+                using (FileStream fs = File.OpenRead(fájl))
+                    másolat = (DAT)new BinaryFormatter().Deserialize(fs);
+
+                Assert.IsType(eredeti.GetType(), másolat);
+                Assert.Equal(eredeti.Fejlec, másolat.Fejlec);
+                Assert.Equal(eredeti.cím, másolat.cím);
+                Assert.Equal(eredeti.sorok, másolat.sorok);
+                Assert.Equal(eredeti.t_pont, másolat.t_pont);
+                Assert.Equal(eredeti.t_hatarvonal, másolat.t_hatarvonal);
+                Assert.Equal(eredeti.t_hatar, másolat.t_hatar);
+                Assert.Equal(eredeti.t_felulet, másolat.t_felulet);
+                Assert.Equal(eredeti.t_obj_attrbc, másolat.t_obj_attrbc);
+                Assert.Equal(eredeti.t_obj_attrbd, másolat.t_obj_attrbd);
+                Assert.Equal(eredeti.t_felirat, másolat.t_felirat);
+            }
         }
 
         [Theory]
