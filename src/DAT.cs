@@ -520,10 +520,11 @@ namespace DATPlussz
                                                 T_OBJ_ATTRBC t_obj_attrbc_new = new T_OBJ_ATTRBC();
                                                 s = Sor.Split('*');
                                                 // T_OBJ_ATTRBC rows come in two layouts, told apart
-                                                // only by field count. Exactly 27 fields is one
-                                                // layout. Any other count takes the second branch,
-                                                // which still reads up to index 26, so a row with
-                                                // fewer than 27 fields throws there.
+                                                // only by field count. Exactly 27 fields is the
+                                                // layout without szemely_id. Any other count takes
+                                                // the full layout in the order of the struct, which
+                                                // reads up to index 27, so a row with fewer than 28
+                                                // fields throws there.
                                                 if (s.Length == 27)
                                                 {
                                                     int.TryParse(s[0], out t_obj_attrbc_new.parcel_id);
@@ -575,20 +576,20 @@ namespace DATPlussz
                                                     int.TryParse(s[11], out t_obj_attrbc_new.szerv_tip);
                                                     int.TryParse(s[12], out t_obj_attrbc_new.jogi_jelleg);
                                                     int.TryParse(s[13], out t_obj_attrbc_new.jogallas);
-                                                    int.TryParse(s[15], out t_obj_attrbc_new.szemely_id);
-                                                    int.TryParse(s[14], out t_obj_attrbc_new.ceg_id);
-                                                    int.TryParse(s[15], out t_obj_attrbc_new.elhat_jell);
-                                                    int.TryParse(s[16], out t_obj_attrbc_new.elhat_mod);
-                                                    int.TryParse(s[17], out t_obj_attrbc_new.elozo_parcel_id);
-                                                    int.TryParse(s[18], out t_obj_attrbc_new.l_datum);
-                                                    t_obj_attrbc_new.hatarozat = s[19];
-                                                    t_obj_attrbc_new.valt_jell = s[20];
-                                                    t_obj_attrbc_new.tar_hely = s[21];
-                                                    int.TryParse(s[22], out t_obj_attrbc_new.blokk_id);
-                                                    int.TryParse(s[23], out t_obj_attrbc_new.megsz_datum);
-                                                    int.TryParse(s[24], out t_obj_attrbc_new.jelkulcs);
-                                                    int.TryParse(s[25], out t_obj_attrbc_new.munkater_id);
-                                                    int.TryParse(s[26], out t_obj_attrbc_new.pont_id);
+                                                    int.TryParse(s[14], out t_obj_attrbc_new.szemely_id);
+                                                    int.TryParse(s[15], out t_obj_attrbc_new.ceg_id);
+                                                    int.TryParse(s[16], out t_obj_attrbc_new.elhat_jell);
+                                                    int.TryParse(s[17], out t_obj_attrbc_new.elhat_mod);
+                                                    int.TryParse(s[18], out t_obj_attrbc_new.elozo_parcel_id);
+                                                    int.TryParse(s[19], out t_obj_attrbc_new.l_datum);
+                                                    t_obj_attrbc_new.hatarozat = s[20];
+                                                    t_obj_attrbc_new.valt_jell = s[21];
+                                                    t_obj_attrbc_new.tar_hely = s[22];
+                                                    int.TryParse(s[23], out t_obj_attrbc_new.blokk_id);
+                                                    int.TryParse(s[24], out t_obj_attrbc_new.megsz_datum);
+                                                    int.TryParse(s[25], out t_obj_attrbc_new.jelkulcs);
+                                                    int.TryParse(s[26], out t_obj_attrbc_new.munkater_id);
+                                                    int.TryParse(s[27], out t_obj_attrbc_new.pont_id);
                                                 }
                                                 // One record is added per row, whichever layout
                                                 // branch filled it.

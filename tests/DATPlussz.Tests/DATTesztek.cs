@@ -152,6 +152,29 @@ namespace DATPlussz.Tests
             }
         }
 
+        [Fact]
+        public void T_OBJ_ATTRBC_mindkét_elrendezés_a_saját_oszlopából_tölt()
+        {
+            DAT d = Betölt(Minta, out _);
+
+            // 27 mező, szemely_id nélkül, záró csillag nélkül.
+            Assert.Equal(new T_OBJ_ATTRBC
+            {
+                parcel_id = 1, obj_fels = "BC01", felulet_id = 1, helyr_szam = "1", cim_id = 0, fekves = 1, kozter_jell = 0,
+                terulet = 500.25f, foldert = 10.5f, forg_ertek = 2000, val_nem = "HUF", szerv_tip = 1, jogi_jelleg = 2, jogallas = 3,
+                szemely_id = 0, ceg_id = 21, elhat_jell = 22, elhat_mod = 23, elozo_parcel_id = 0, l_datum = 20110101, hatarozat = "H-1",
+                valt_jell = "V1", tar_hely = "T1", blokk_id = 24, megsz_datum = 0, jelkulcs = 25, munkater_id = 26, pont_id = 1
+            }, d.t_obj_attrbc[0]);
+            // 28 mező, záró csillaggal.
+            Assert.Equal(new T_OBJ_ATTRBC
+            {
+                parcel_id = 3, obj_fels = "BC02", felulet_id = 0, helyr_szam = "3", cim_id = 31, fekves = 3, kozter_jell = 32,
+                terulet = 100.5f, foldert = 1.5f, forg_ertek = 1000, val_nem = "EUR", szerv_tip = 33, jogi_jelleg = 34, jogallas = 35,
+                szemely_id = 7, ceg_id = 8, elhat_jell = 4, elhat_mod = 6, elozo_parcel_id = 11, l_datum = 20100101, hatarozat = "H-2",
+                valt_jell = "V2", tar_hely = "T2", blokk_id = 12, megsz_datum = 20130101, jelkulcs = 13, munkater_id = 9, pont_id = 5
+            }, d.t_obj_attrbc[1]);
+        }
+
         [Theory]
         [InlineData("MINTA01*Gyor12*a*b*c*d*20120315*")]
         [InlineData("MINTA01*Gyor_12*a*b*c")]
