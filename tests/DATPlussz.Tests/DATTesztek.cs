@@ -38,11 +38,13 @@ namespace DATPlussz.Tests
             return d;
         }
 
-        static string Ideiglenes(params string[] sorok)
+        // A DAT konstruktora egyben beolvassa a fájlt, ezért a Betölt után törölhető.
+        static DAT BetöltIdeiglenes(out string kimenet, params string[] sorok)
         {
             string fájl = Path.GetTempFileName();
             File.WriteAllLines(fájl, sorok);
-            return fájl;
+            try { return Betölt(fájl, out kimenet); }
+            finally { File.Delete(fájl); }
         }
 
         static string[] Sorok(string kimenet) => kimenet.Split(Environment.NewLine);
@@ -137,6 +139,7 @@ namespace DATPlussz.Tests
                 DAT másolat;
                 using (FileStream fs = File.OpenRead(fájl))
                     másolat = (DAT)new BinaryFormatter().Deserialize(fs);
+                File.Delete(fájl);
 
                 Assert.IsType(eredeti.GetType(), másolat);
                 Assert.Equal(eredeti.Fejlec, másolat.Fejlec);
@@ -180,7 +183,7 @@ namespace DATPlussz.Tests
         [InlineData("MINTA01*Gyor_12*a*b*c")]
         public void Hibás_fejléc_a_Beolvas_catch_ágában_áll_meg(string fejléc)
         {
-            DAT d = Betölt(Ideiglenes(fejléc, "T_PONT*", "1*1.5*2.5*0*0*0*"), out string kimenet);
+            DAT d = BetöltIdeiglenes(out string kimenet, fejléc, "T_PONT*", "1*1.5*2.5*0*0*0*");
 
             Assert.Contains("Hiba törpént a 1. sornál", kimenet);
             Assert.Empty(d.t_pont);
@@ -189,7 +192,7 @@ namespace DATPlussz.Tests
         [Fact]
         public void Csillag_nélküli_T_sor_adatsor_az_ismeretlen_tábla_kimarad()
         {
-            DAT d = Betölt(Ideiglenes(Fejléc, "T_MEGSZ_DATUMG*", "T_PONT*3*20120101", "T_ISMERETLEN*", "1*2*3*", "T_PONT*", "9*1.5*2.5*0*0*0*"), out _);
+            DAT d = BetöltIdeiglenes(out _, Fejléc, "T_MEGSZ_DATUMG*", "T_PONT*3*20120101", "T_ISMERETLEN*", "1*2*3*", "T_PONT*", "9*1.5*2.5*0*0*0*");
 
             Assert.Equal("T_PONT", Assert.Single(d.t_megsz_datumg).tabla_nev);
             Assert.Equal(9, Assert.Single(d.t_pont).pont_id);
