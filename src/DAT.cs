@@ -520,12 +520,13 @@ namespace DATPlussz
                                                 T_OBJ_ATTRBC t_obj_attrbc_new = new T_OBJ_ATTRBC();
                                                 s = Sor.Split('*');
                                                 // T_OBJ_ATTRBC rows come in two layouts, told apart
-                                                // only by field count. Exactly 27 fields is the
-                                                // layout without szemely_id. Any other count takes
-                                                // the full layout in the order of the struct, which
-                                                // reads up to index 27, so a row with fewer than 28
-                                                // fields throws there.
-                                                if (s.Length == 27)
+                                                // only by field count. Exactly 27 fields, with or
+                                                // without a closing '*', is the layout without
+                                                // szemely_id. Any other count takes the full layout
+                                                // in the order of the struct, which reads up to
+                                                // index 27, so a row with fewer than 28 fields
+                                                // throws there.
+                                                if (s.Length == 27 || (s.Length == 28 && Sor.EndsWith("*")))
                                                 {
                                                     int.TryParse(s[0], out t_obj_attrbc_new.parcel_id);
                                                     t_obj_attrbc_new.obj_fels = s[1];
@@ -967,7 +968,7 @@ namespace DATPlussz
         public void BinarySerialize(string filename)
         {
             // File.Create overwrites an existing file of that name.
-            FileStream fs = File.Create(filename);
+            using FileStream fs = File.Create(filename);
             BinaryFormatter bf = new BinaryFormatter();
             // Writes this whole object, including all lists and the raw lines, in BinaryFormatter
             // format. Reading it back requires the same types.

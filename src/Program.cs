@@ -140,6 +140,8 @@ namespace DATPlussz
                                 int.TryParse(Console.ReadLine(), out ID);
                                 Felsős.FeluletbolVonallista(ID);
                                 break;
+                            // null: the input has ended, so the menu exits as with "3".
+                            case null:
                             case "3":
                                 Console.ForegroundColor = ConsoleColor.Blue;
                                 kilép = true;
@@ -156,7 +158,7 @@ namespace DATPlussz
                 }
             
 			Console.WriteLine("\nNyomj le egy billentyűt a folytatáshoz...");
-            Console.ReadKey();
+            if (!Console.IsInputRedirected) Console.ReadKey();
             
 
         }

@@ -176,6 +176,9 @@ namespace DATPlussz.Tests
                 szemely_id = 7, ceg_id = 8, elhat_jell = 4, elhat_mod = 6, elozo_parcel_id = 11, l_datum = 20100101, hatarozat = "H-2",
                 valt_jell = "V2", tar_hely = "T2", blokk_id = 12, megsz_datum = 20130101, jelkulcs = 13, munkater_id = 9, pont_id = 5
             }, d.t_obj_attrbc[1]);
+            // 27 mező záró csillaggal: ugyanaz, mint az első sor.
+            DAT csillagos = BetöltIdeiglenes(out _, Fejléc, "T_OBJ_ATTRBC*", "1*BC01*1*1*0*1*0*500.25*10.5*2000*HUF*1*2*3*21*22*23*0*20110101*H-1*V1*T1*24*0*25*26*1*");
+            Assert.Equal(d.t_obj_attrbc[0], Assert.Single(csillagos.t_obj_attrbc));
         }
 
         [Theory]
