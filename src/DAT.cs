@@ -1008,19 +1008,18 @@ namespace DATPlussz
         public List<int> DATFekvésKódok()
         {
             // Collects land-location codes from both parcel tables, BC first, then BD.
-            List<int> CUNT = new List<int>();
+            List<int> kódok = new List<int>();
             foreach (var ba in t_obj_attrbc)
             {
-                CUNT.Add(ba.fekves);
+                kódok.Add(ba.fekves);
             }
             foreach (var ba in t_obj_attrbd)
             {
-                CUNT.Add(ba.fekves);
+                kódok.Add(ba.fekves);
             }
             // Distinct keeps the order of first appearance, so codes from BC rows come before
             // codes found only in BD.
-            var CUNT2 = CUNT.Distinct().ToList<Int32>();
-            return CUNT2;
+            return kódok.Distinct().ToList();
         }
         // Hány féle fekvés van a térképben
         public List<string> DATFekvések()
