@@ -17,7 +17,7 @@ namespace DATPlussz
             this.Beolvas();
         }
 
-        public void izé()
+        public void PéldányszámKiír()
         {
             Console.WriteLine("DATGeom példányok száma: {0}", DAT.példányokDarabszáma);
         }

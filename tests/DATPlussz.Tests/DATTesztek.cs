@@ -118,7 +118,7 @@ namespace DATPlussz.Tests
         {
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             DATgeom g = null;
-            string kimenet = Futtat(() => { g = new DATgeom(Minta); g.izé(); });
+            string kimenet = Futtat(() => { g = new DATgeom(Minta); g.PéldányszámKiír(); });
 
             Assert.Equal(6, g.t_pont.Count);
             Assert.Contains(" 97% ", kimenet);
