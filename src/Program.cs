@@ -170,7 +170,7 @@ namespace DATPlussz
         /// </summary>
         public static void IdKereso(string[] sorok, string tabla, int id)
         {
-            bool nemvanDATkeretben = false;
+            bool kiválasztottTáblában = false;
             ConsoleColor eredetiSzín = Console.ForegroundColor;
             foreach (string sor in sorok)
             {
@@ -187,20 +187,20 @@ namespace DATPlussz
                 // previous table's selection.
                 if (sorVégétőlMetszve.IndexOf("T_").Equals(0))
                 {
-                    nemvanDATkeretben = false;
+                    kiválasztottTáblában = false;
                     Console.ForegroundColor = ConsoleColor.DarkGreen;
                     // Prefix match, case-insensitive on the user input. For tabla "bc" this
                     // accepts "BC…", "T_BC…" and "T_OBJ_ATTRBC…". A shorter input such as "b" also
                     // selects every "T_OBJ_ATTRB…" table.
                     if (sorVégétőlMetszve.IndexOf(tabla.ToUpper()).Equals(0) || sorVégétőlMetszve.IndexOf("T_" + tabla.ToUpper()).Equals(0) || sorVégétőlMetszve.IndexOf("T_OBJ_ATTR" + tabla.ToUpper()).Equals(0))
                     {
-                        nemvanDATkeretben = true;
+                        kiválasztottTáblában = true;
                         Console.ForegroundColor = ConsoleColor.Green;
                     }
                     Console.WriteLine(sorVégétőlMetszve);
                     Console.ForegroundColor = eredetiSzín;
                 }
-                if (nemvanDATkeretben)
+                if (kiválasztottTáblában)
                 {
                     // Only a line that begins with the ID followed by "*" counts as that record.
                     // For id 12, "12*5*" matches but "120*5*" does not.
