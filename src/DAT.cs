@@ -50,28 +50,28 @@ namespace DATPlussz
                 // snapshot and swaps it in only if the field still holds that snapshot. If another
                 // thread changed the field in between, CompareExchange returns a different value
                 // and the loop tries again.
-                BetöltésFigyelőDelegált valueOf;
-                BetöltésFigyelőDelegált valueOf2;
+                BetöltésFigyelőDelegált pillanatkép;
+                BetöltésFigyelőDelegált új;
                 do
                 {
-                    valueOf = betöltésFigyelők;
-                    valueOf2 = (BetöltésFigyelőDelegált)Delegate.Combine(valueOf, value);
+                    pillanatkép = betöltésFigyelők;
+                    új = (BetöltésFigyelőDelegált)Delegate.Combine(pillanatkép, value);
                 }
-                while (System.Threading.Interlocked.CompareExchange<BetöltésFigyelőDelegált>(ref betöltésFigyelők, valueOf2, valueOf) != valueOf);
+                while (System.Threading.Interlocked.CompareExchange(ref betöltésFigyelők, új, pillanatkép) != pillanatkép);
             }
 
             remove
             {
                 // Removes a subscriber with the same retry loop as add. Removing a delegate that
                 // was never added leaves the list unchanged.
-                BetöltésFigyelőDelegált valueOf;
-                BetöltésFigyelőDelegált valueOf2;
+                BetöltésFigyelőDelegált pillanatkép;
+                BetöltésFigyelőDelegált új;
                 do
                 {
-                    valueOf = betöltésFigyelők;
-                    valueOf2 = (BetöltésFigyelőDelegált)Delegate.Remove(valueOf, value);
+                    pillanatkép = betöltésFigyelők;
+                    új = (BetöltésFigyelőDelegált)Delegate.Remove(pillanatkép, value);
                 }
-                while (System.Threading.Interlocked.CompareExchange<BetöltésFigyelőDelegált>(ref betöltésFigyelők, valueOf2, valueOf) != valueOf);
+                while (System.Threading.Interlocked.CompareExchange(ref betöltésFigyelők, új, pillanatkép) != pillanatkép);
 
             }
         }
