@@ -27,67 +27,67 @@ namespace DATPlussz
             // prints nothing else.
             if (args.Length < 1) return;
 
-            DAT Felsős = new DAT(args[0]);
+            DAT datÁllomány = new DAT(args[0]);
             // The handler has to be attached before Beolvas is called, or that load prints no
             // progress.
-            Felsős.BetöltésFigyelőEsemény += new DAT.BetöltésFigyelőDelegált(BetöltésFigyelő);
+            datÁllomány.BetöltésFigyelőEsemény += new DAT.BetöltésFigyelőDelegált(BetöltésFigyelő);
 
-            Felsős.Beolvas();
+            datÁllomány.Beolvas();
 
             Console.WriteLine("\nA fontosabb beolvasott objektumok darabszámai:");
 
-            Console.WriteLine("{0}: {1}", "t_pont", Felsős.t_pont.Count);
-            Console.WriteLine("{0}: {1}", "t_vonal", Felsős.t_vonal.Count);
-            Console.WriteLine("{0}: {1}", "t_hatarvonal", Felsős.t_hatarvonal.Count);
-            Console.WriteLine("{0}: {1}", "t_hatar", Felsős.t_hatar.Count);
-            Console.WriteLine("{0}: {1}", "t_felulet", Felsős.t_felulet.Count);
+            Console.WriteLine("{0}: {1}", "t_pont", datÁllomány.t_pont.Count);
+            Console.WriteLine("{0}: {1}", "t_vonal", datÁllomány.t_vonal.Count);
+            Console.WriteLine("{0}: {1}", "t_hatarvonal", datÁllomány.t_hatarvonal.Count);
+            Console.WriteLine("{0}: {1}", "t_hatar", datÁllomány.t_hatar.Count);
+            Console.WriteLine("{0}: {1}", "t_felulet", datÁllomány.t_felulet.Count);
 
-            Console.WriteLine("{0}: {1}", "t_obj_attraa", Felsős.t_obj_attraa.Count);
-            Console.WriteLine("{0}: {1}", "t_obj_attrab", Felsős.t_obj_attrab.Count);
-            Console.WriteLine("{0}: {1}", "t_obj_attrac", Felsős.t_obj_attrac.Count);
+            Console.WriteLine("{0}: {1}", "t_obj_attraa", datÁllomány.t_obj_attraa.Count);
+            Console.WriteLine("{0}: {1}", "t_obj_attrab", datÁllomány.t_obj_attrab.Count);
+            Console.WriteLine("{0}: {1}", "t_obj_attrac", datÁllomány.t_obj_attrac.Count);
 
-            Console.WriteLine("{0}: {1}", "t_obj_attrba", Felsős.t_obj_attrba.Count);
-            Console.WriteLine("{0}: {1}", "t_obj_attrbb", Felsős.t_obj_attrbb.Count);
-            Console.WriteLine("{0}: {1}", "t_obj_attrbc", Felsős.t_obj_attrbc.Count);
-            Console.WriteLine("{0}: {1}", "t_obj_attrbd", Felsős.t_obj_attrbd.Count);
-            Console.WriteLine("{0}: {1}", "t_obj_attrbe", Felsős.t_obj_attrbe.Count);
-            Console.WriteLine("{0}: {1}", "t_obj_attrbf", Felsős.t_obj_attrbf.Count);
-            Console.WriteLine("{0}: {1}", "t_obj_attrbg", Felsős.t_obj_attrbg.Count);
-            Console.WriteLine("{0}: {1}", "t_obj_attrbh", Felsős.t_obj_attrbh.Count);
-            Console.WriteLine("{0}: {1}", "t_obj_attrbi", Felsős.t_obj_attrbi.Count);
+            Console.WriteLine("{0}: {1}", "t_obj_attrba", datÁllomány.t_obj_attrba.Count);
+            Console.WriteLine("{0}: {1}", "t_obj_attrbb", datÁllomány.t_obj_attrbb.Count);
+            Console.WriteLine("{0}: {1}", "t_obj_attrbc", datÁllomány.t_obj_attrbc.Count);
+            Console.WriteLine("{0}: {1}", "t_obj_attrbd", datÁllomány.t_obj_attrbd.Count);
+            Console.WriteLine("{0}: {1}", "t_obj_attrbe", datÁllomány.t_obj_attrbe.Count);
+            Console.WriteLine("{0}: {1}", "t_obj_attrbf", datÁllomány.t_obj_attrbf.Count);
+            Console.WriteLine("{0}: {1}", "t_obj_attrbg", datÁllomány.t_obj_attrbg.Count);
+            Console.WriteLine("{0}: {1}", "t_obj_attrbh", datÁllomány.t_obj_attrbh.Count);
+            Console.WriteLine("{0}: {1}", "t_obj_attrbi", datÁllomány.t_obj_attrbi.Count);
 
-            Console.WriteLine("{0}: {1}", "t_obj_attrca", Felsős.t_obj_attrca.Count);
-            Console.WriteLine("{0}: {1}", "t_obj_attrcb", Felsős.t_obj_attrcb.Count);
-            Console.WriteLine("{0}: {1}", "t_obj_attrcc", Felsős.t_obj_attrcc.Count);
-            Console.WriteLine("{0}: {1}", "t_obj_attrcd", Felsős.t_obj_attrcd.Count);
-            Console.WriteLine("{0}: {1}", "t_obj_attrce", Felsős.t_obj_attrce.Count);
+            Console.WriteLine("{0}: {1}", "t_obj_attrca", datÁllomány.t_obj_attrca.Count);
+            Console.WriteLine("{0}: {1}", "t_obj_attrcb", datÁllomány.t_obj_attrcb.Count);
+            Console.WriteLine("{0}: {1}", "t_obj_attrcc", datÁllomány.t_obj_attrcc.Count);
+            Console.WriteLine("{0}: {1}", "t_obj_attrcd", datÁllomány.t_obj_attrcd.Count);
+            Console.WriteLine("{0}: {1}", "t_obj_attrce", datÁllomány.t_obj_attrce.Count);
 
-            Console.WriteLine("{0}: {1}", "t_felirat", Felsős.t_felirat.Count);
+            Console.WriteLine("{0}: {1}", "t_felirat", datÁllomány.t_felirat.Count);
 
-            Console.WriteLine("\nFejléc:\n" + Felsős.Fejlec);
+            Console.WriteLine("\nFejléc:\n" + datÁllomány.Fejlec);
 
-            Console.WriteLine("\nFejlécadatok:\n{0}, {1}, {2}, {3}", Felsős.Ügyiratszám, Felsős.Térképnév, Felsős.Településnév, Felsős.Dátum);
+            Console.WriteLine("\nFejlécadatok:\n{0}, {1}, {2}, {3}", datÁllomány.Ügyiratszám, datÁllomány.Térképnév, datÁllomány.Településnév, datÁllomány.Dátum);
 
 
-            Console.WriteLine("\nPONT:    {0}", Felsős.t_pont.Count);
-            Console.WriteLine("BC-BD:   {0}-{1}", Felsős.t_obj_attrbc.Count, Felsős.t_obj_attrbd.Count);
-            Console.WriteLine("FELIRAT: {0}", Felsős.t_felirat.Count);
+            Console.WriteLine("\nPONT:    {0}", datÁllomány.t_pont.Count);
+            Console.WriteLine("BC-BD:   {0}-{1}", datÁllomány.t_obj_attrbc.Count, datÁllomány.t_obj_attrbd.Count);
+            Console.WriteLine("FELIRAT: {0}", datÁllomány.t_felirat.Count);
 
             Console.WriteLine("\nFekvéskódok a BC-BD táblákból: ");
-            var kellek = Felsős.DATFekvésKódok();
-            foreach (var k in kellek) Console.WriteLine(k + " ");
+            var fekvésKódok = datÁllomány.DATFekvésKódok();
+            foreach (var k in fekvésKódok) Console.WriteLine(k + " ");
 
             Console.WriteLine("\nFekvések a BC-BD táblákból: ");
-            var milyenek = Felsős.DATFekvések();
-            foreach (var m in milyenek) Console.WriteLine(m + " ");
+            var fekvések = datÁllomány.DATFekvések();
+            foreach (var m in fekvések) Console.WriteLine(m + " ");
 
             // The BC and BD parcel number lists are each built twice here: once for their own
             // counts and once for the sum.
-            Console.WriteLine("\nHRSZ-ek: {0}(bc)+{1}(bd)={2}(bc+bd), {3}(felirat)", Felsős.HelyrajziszámokBC().Count, Felsős.HelyrajziszámokBD().Count, (Felsős.HelyrajziszámokBC().Count + Felsős.HelyrajziszámokBD().Count), Felsős.HelyrajziszámokFELIRAT().Count);
+            Console.WriteLine("\nHRSZ-ek: {0}(bc)+{1}(bd)={2}(bc+bd), {3}(felirat)", datÁllomány.HelyrajziszámokBC().Count, datÁllomány.HelyrajziszámokBD().Count, (datÁllomány.HelyrajziszámokBC().Count + datÁllomány.HelyrajziszámokBD().Count), datÁllomány.HelyrajziszámokFELIRAT().Count);
 
 
             // The order is Y before X, both maximum and minimum.
-            Console.WriteLine("\nKiterjedés: (maximális és minimális Y és X koordináta EOV-ban):\n" + Felsős.MaxY + " " + Felsős.MaxX + ", " + Felsős.MinY + " " + Felsős.MinX);
+            Console.WriteLine("\nKiterjedés: (maximális és minimális Y és X koordináta EOV-ban):\n" + datÁllomány.MaxY + " " + datÁllomány.MaxX + ", " + datÁllomány.MinY + " " + datÁllomány.MinX);
 
             Console.WriteLine("\n");
             // The measured time covers loading and all the printing above, but not the interactive
@@ -130,7 +130,7 @@ namespace DATPlussz
                                 // TryParse leaves ID at 0 when the input is not a number, and the
                                 // search then runs for ID 0.
                                 int.TryParse(Console.ReadLine(), out ID);
-                                IdKereso(Felsős.sorok, tábla, ID);
+                                IdKereso(datÁllomány.sorok, tábla, ID);
                                 break;
                             case "2":
                                 Console.ForegroundColor = ConsoleColor.Gray;
@@ -138,7 +138,7 @@ namespace DATPlussz
                                 ID = 0;
                                 // As in option 1, input that is not a number searches for ID 0.
                                 int.TryParse(Console.ReadLine(), out ID);
-                                Felsős.FeluletbolVonallista(ID);
+                                datÁllomány.FeluletbolVonallista(ID);
                                 break;
                             // null: the input has ended, so the menu exits as with "3".
                             case null:
